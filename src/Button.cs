@@ -6,6 +6,7 @@ public class Button : MonoBehaviour {
 	private Animator anim_door;
 	private Animator anim;
 	private bool first_click = true;
+	private int inside = 0;
 	void Start () {
 		audio.volume = 0.3f;
 		anim = GetComponent<Animator>();
@@ -20,9 +21,10 @@ public class Button : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D MyCollider){
 		if(MyCollider.gameObject.name == "Hero" || MyCollider.gameObject.name == "Block"){
+			inside++;
 			anim.SetBool("Pushed", true);
 			anim_door.SetBool("Open", true);
-			// first_click limits the sound to one play per press. Leaving the trigger resets it.
+			// first_click limits the sound to one play per press. The last one leaving the trigger resets it.
 			if(first_click){
 				audio.PlayOneShot(Button_audio);
 				first_click = false;
@@ -31,6 +33,8 @@ public class Button : MonoBehaviour {
 	}
 	void OnTriggerExit2D(Collider2D MyCollider){
 		if(MyCollider.gameObject.name == "Hero" || MyCollider.gameObject.name=="Block"){
+			inside--;
+			if(inside > 0){return;}
 			anim.SetBool("Pushed", false);
 			anim_door.SetBool("Open", false);
 			first_click = true;

@@ -67,7 +67,7 @@ public class Next_Level : MonoBehaviour {
 				// Removes the hero's collider so the portal cannot trigger twice.
 				Destroy(myCollider);
 				if(Not_Last_lvl){
-				PlayerPrefs.SetInt("Max_Level",Load_level);
+				if(PlayerPrefs.GetInt("Max_Level") < Load_level){PlayerPrefs.SetInt("Max_Level",Load_level);}
 				}else{
 				Screen.showCursor = true;
 				PlayerPrefs.SetInt("Max_Level",lvl + 1);

@@ -160,7 +160,7 @@ public class JobTests {
 
 	[Fact]
 	public void Pressure_button_opens_the_door_with_one_sound_a_press() {
-		var output = Level("touch Hero Button\nframes\ntouch Block Button\nframes\nshow Door\nleave Block Button\nframes\nshow Door\ntouch Hero Button\nframes\nshow Button\n");
+		var output = Level("touch Hero Button\nframes\ntouch Block Button\nframes\nleave Hero Button\nframes\nshow Door\nleave Block Button\nframes\nshow Door\ntouch Hero Button\nframes\nshow Button\n");
 		InOrder(output, "[Open, True]", "[Open, False]", "played [press press]");
 	}
 
@@ -171,6 +171,8 @@ public class JobTests {
 			"texture 3 stars", "button Restart level", "button Next level", "scene 2 loaded", "button Next level", "scene 3 loaded");
 		Assert.Equal("3", Pref("1"));
 		Assert.Equal("3", Pref("Max_Level"));
+		Play("frames 30\nclick Levels\nframes\nclick 1\nframes 2\ntouch Hero Portal\nframes\n", "bright_was=1\nHelp_vied=1\nMax_Level=4");
+		Assert.Equal("4", Pref("Max_Level"));
 	}
 
 	[Fact]
