@@ -83,11 +83,9 @@ public class Menu_sc : MonoBehaviour {
 						audio.PlayOneShot(Click_audio);
 						// Switches fullscreen on or off and keeps the desktop resolution.
 						if(Screen.fullScreen == false){
-						Resolution current = Screen.currentResolution;
-						Screen.SetResolution(current.width, Screen.currentResolution.height, true);
+						Screen.SetResolution(Screen.currentResolution.width, Screen.currentResolution.height, true);
 						}else{
-						Resolution current = Screen.currentResolution;
-						Screen.SetResolution(current.width, Screen.currentResolution.height, false);
+						Screen.SetResolution(Screen.currentResolution.width, Screen.currentResolution.height, false);
 						}
 					}else if (Fun == "Next"){
 						PlayerPrefs.SetFloat("Bright",Saver.GammaCorrection);
