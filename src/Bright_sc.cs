@@ -35,7 +35,7 @@ public class Bright_sc : MonoBehaviour {
 			GUI.skin = Myskin;
 			// The slider appears only on the instance marked slider_activ, and only on its own
 			// menu page. Its range is 0 to 1.5.
-			if(slider_activ&&Menu_change_lvl.menu_lvl == Button_menu_lvl&&slider_activ){
+			if(slider_activ&&Menu_change_lvl.menu_lvl == Button_menu_lvl){
 				GammaCorrection =  GUI.HorizontalSlider (new Rect (Screen.width/2 - width_but/2 + x_off, Screen.height/2 - heidth_but/2 + y_off, width_but, heidth_but), GammaCorrection, 0.0f, 1.5f);
 		}
 	}
